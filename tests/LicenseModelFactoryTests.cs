@@ -80,5 +80,18 @@ namespace GALREVAN.LicenseService.Models.Tests
             Assert.Equal("Doi Ha Noi", data.Name);
             Assert.Equal("KEY", data.LicenseKey);
         }
+
+        [Fact]
+        public void ConvertToLicenseData_FromRequest_JoinsProductCodes()
+        {
+            DateTime end = DateTime.Now.AddDays(60);
+            var request = new LicenseRequestModel { Name = "Team", ProductCodes = new List<string> { "A", "B" }, EndTime = end };
+
+            LicenseData data = _factory.ConvertToLicenseData(request);
+
+            Assert.Equal("Team", data.Name);
+            Assert.Equal("A,B", data.ProductCodes);
+            Assert.Equal(end, data.EndTime);
+        }
     }
 }

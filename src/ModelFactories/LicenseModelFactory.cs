@@ -95,7 +95,7 @@ namespace GALREVAN.LicenseService.Models.ModelFactories
                 // Wraps the stored string as a single element, so the joined result is that string
                 // unchanged.
                 cfg.CreateMap<LicenseEntity, LicenseData>(MemberList.None).ForMember(dest => dest.ProductCodes, opt => opt.MapFrom(src => string.Join(',', new string[] { src.ProductCodes })));
-                cfg.CreateMap<LicenseResponseModel, LicenseData>(MemberList.None).ForMember(dest => dest.ProductCodes, opt => opt.MapFrom(src => string.Join(',', src.ProductCodes)));
+                cfg.CreateMap<LicenseRequestModel, LicenseData>(MemberList.None).ForMember(dest => dest.ProductCodes, opt => opt.MapFrom(src => string.Join(',', src.ProductCodes)));
                 // Entity product codes are held as a JSON array string, read back here and written
                 // by the request-to-entity map below.
                 cfg.CreateMap<LicenseEntity, LicenseResponseModel>(MemberList.None).ForMember(dest => dest.ProductCodes, opt => opt.MapFrom(src => JsonSerializer.Deserialize<List<string>>(src.ProductCodes, new JsonSerializerOptions { PropertyNameCaseInsensitive = false })));
