@@ -43,8 +43,7 @@ namespace GALREVAN.LicenseService.Models.ModelFactories
             Pagination<LicenseResponseModel> result = new(licensePage.TotalRecords, licensePage.CurrentPage, licensePage.PageSize);
             // Content is rebuilt one record at a time through the single-entity overload, so each
             // page item gets its own status; paging numbers are copied unchanged.
-            var x = licensePage.Content.Select(x => Create(x));
-            result.Content = x.ToList();
+            result.Content = licensePage.Content.Select(x => Create(x)).ToList();
             return result;
         }
 
